@@ -33,9 +33,7 @@ namespace Daldevel.RemoteDesktopManager.Business
             {
                 var plainText = new RtfTextConverter(new RtfTextConvertSettings { IsShowHiddenText = false });
 
-                // The listener array holds null entries; only the text converter receives the
-                // interpreted content.
-                RtfInterpreterTool.Interpret(structure, new IRtfInterpreterListener[] { null, plainText, null });
+                RtfInterpreterTool.Interpret(structure, plainText);
 
                 return plainText.PlainText;
             }

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Daldevel.RemoteDesktopManager;
 using Daldevel.RemoteDesktopManager.Services;
+using Managers = Daldevel.RemoteDesktopManager.Managers;
 #if XAMMAC
 using AppKit;
 #else

@@ -1,0 +1,7 @@
+namespace Daldevel.RemoteDesktopManager.Services
+{
+    public enum DebugLevel
+    {
+        Kernel
+    }
+}
